@@ -1,0 +1,27 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class NavMesh : MonoBehaviour
+{
+	public GameObject target;
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		NavMeshAgent component = gameObject.GetComponent<NavMeshAgent>();
+		component.SetDestination(target.transform.position);
+		// Switches to firing once the path has 8 units or less left, and walks otherwise.
+		if (component.remainingDistance <= 8f)
+		{
+			animation.Play("Fire_standing");
+		}
+		else
+		{
+			animation.Play("Walking");
+		}
+	}
+}
