@@ -7,7 +7,7 @@ public class CollisionDestroyer : MonoBehaviour
 	public virtual void Start()
 	{
 		// Plays this object's audio only when the sound flag is set.
-		if (main_menu.soundbool)
+		if (MainMenu.soundbool)
 		{
 			audio.Play();
 		}

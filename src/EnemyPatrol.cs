@@ -44,9 +44,8 @@ public class EnemyPatrol : MonoBehaviour
 		float num = Vector3.Distance(targets[i].position, transform.position);
 		currentTarget = targets[i];
 		navigation.SetDestination(targets[i].transform.position);
-		// The index stops at the last target, so without the loop reset the enemy stays parked at
-		// that point once it is within 6 units.
-		if (num < 6f && i < targets.Length - 1)
+		// Within 6 units the index moves on; past the last target Update loops or stays there.
+		if (num < 6f)
 		{
 			i++;
 		}

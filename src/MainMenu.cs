@@ -14,6 +14,9 @@ public class MainMenu : MonoBehaviour
 	[NonSerialized]
 	public static bool menu_back_press;
 
+	[NonSerialized]
+	public static bool soundbool;
+
 	public Texture2D[] playSelectors;
 
 	public Texture2D[] soundSelectors;
@@ -63,6 +66,7 @@ public class MainMenu : MonoBehaviour
 				sound.texture = soundSelectors[1];
 			}
 		}
+		soundbool = PlayerPrefs.GetInt("Sound") == 0;
 		menu_back_press = false;
 		Debug.Log(PlayerPrefs.GetInt("MusicON"));
 		yield return new WaitForSeconds(1f);
@@ -128,6 +132,7 @@ public class MainMenu : MonoBehaviour
 							PlayerPrefs.SetInt("Sound", 0);
 							sound.texture = soundSelectors[0];
 						}
+						soundbool = PlayerPrefs.GetInt("Sound") == 0;
 					}
 				}
 				else if (touch.phase == TouchPhase.Ended)

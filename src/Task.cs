@@ -21,10 +21,9 @@ public class Task : MonoBehaviour
 		{
 			Application.LoadLevel(Application.loadedLevel);
 		}
-		// Next reloads the current scene, the same as replay.
 		if (Input.GetMouseButtonDown(0) && next.HitTest(Input.mousePosition))
 		{
-			Application.LoadLevel(Application.loadedLevel);
+			Application.LoadLevel(levelIndex);
 		}
 	}
 }

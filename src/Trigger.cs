@@ -54,10 +54,10 @@ public class Trigger : MonoBehaviour
 
 	public virtual void OnTriggerExit(Collider col)
 	{
-		// Leaving early resets the wait to 5 seconds, not the starting 3.
+		// Leaving early restarts the 3 second wait.
 		if (col.gameObject.tag == "Bus" && !(stayTime <= 0f))
 		{
-			stayTime = 5f;
+			stayTime = 3f;
 		}
 	}
 }

@@ -87,10 +87,9 @@ public class levels : MonoBehaviour
 	{
 		bool flag = true;
 		clickedName = gameObject.name;
-		// lb6 has no branch here, so clicking it loads nothing.
 		if (RuntimeServices.EqualityOperator(clickedName, "lb1") && levelacvtiv1)
 		{
-			if (main_menu.soundbool == flag)
+			if (MainMenu.soundbool == flag)
 			{
 				audio.Play();
 			}
@@ -101,7 +100,7 @@ public class levels : MonoBehaviour
 		}
 		else if (RuntimeServices.EqualityOperator(clickedName, "lb2") && levelacvtiv2)
 		{
-			if (main_menu.soundbool == flag)
+			if (MainMenu.soundbool == flag)
 			{
 				audio.Play();
 			}
@@ -111,7 +110,7 @@ public class levels : MonoBehaviour
 		}
 		else if (RuntimeServices.EqualityOperator(clickedName, "lb3") && levelacvtiv3)
 		{
-			if (main_menu.soundbool == flag)
+			if (MainMenu.soundbool == flag)
 			{
 				audio.Play();
 			}
@@ -121,7 +120,7 @@ public class levels : MonoBehaviour
 		}
 		else if (RuntimeServices.EqualityOperator(clickedName, "lb4") && levelacvtiv4)
 		{
-			if (main_menu.soundbool == flag)
+			if (MainMenu.soundbool == flag)
 			{
 				audio.Play();
 			}
@@ -131,13 +130,23 @@ public class levels : MonoBehaviour
 		}
 		else if (RuntimeServices.EqualityOperator(clickedName, "lb5") && levelacvtiv5)
 		{
-			if (main_menu.soundbool == flag)
+			if (MainMenu.soundbool == flag)
 			{
 				audio.Play();
 			}
 			StartCoroutine(Load());
 			life.HEALTH = 120;
 			Application.LoadLevel(6);
+		}
+		else if (RuntimeServices.EqualityOperator(clickedName, "lb6") && levelacvtiv6)
+		{
+			if (MainMenu.soundbool == flag)
+			{
+				audio.Play();
+			}
+			StartCoroutine(Load());
+			life.HEALTH = 120;
+			Application.LoadLevel(7);
 		}
 	}
 

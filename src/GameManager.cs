@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class GameManager : MonoBehaviour
+{
+	[NonSerialized]
+	public static int checkPoint;
+}

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class score : MonoBehaviour
+{
+	[NonSerialized]
+	public static int Sco;
+}
