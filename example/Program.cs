@@ -15,7 +15,7 @@ public static class Program
 		GameObject body = new GameObject("zombie");
 		body.tag = "EL1";
 		body.transform.position = new Vector3(0f, 0f, 7.5f);
-		body.AddComponent<Animation>();
+		Animation moves = body.AddComponent<Animation>();
 		body.AddComponent<AudioSource>();
 		Zombie zombie = body.AddComponent<Zombie>();
 		zombie.player = player;
@@ -43,9 +43,9 @@ public static class Program
 			}
 			FrameLoop.Step(0.05f);
 			string at = string.Format("{0,4:0.00} s: ", Time.time);
-			if (zombie.animation.playing != clip)
+			if (moves.playing != clip)
 			{
-				clip = zombie.animation.playing;
+				clip = moves.playing;
 				Console.WriteLine(at + "the zombie plays \"" + clip + "\", " + Vector3.Distance(body.transform.position, player.transform.position).ToString("0.0") + " units from the player");
 			}
 			if (life.HEALTH != health)
