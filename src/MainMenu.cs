@@ -91,7 +91,7 @@ public class MainMenu : MonoBehaviour
 				{
 					if (play.HitTest(touch.position))
 					{
-						if (PlayerPrefs.GetInt("MusicON") == 0)
+						if (PlayerPrefs.GetInt("Sound") == 0)
 						{
 							audio.PlayOneShot(button_click);
 						}

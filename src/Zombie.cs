@@ -41,7 +41,7 @@ public class Zombie : MonoBehaviour
 
 	public virtual void movingforward()
 	{
-		transform.Translate(Vector3.forward * Time.deltaTime * 5f);
+		transform.Translate(Vector3.forward * 0.05f * 5f);
 		// Distance starts at 100, so attack does nothing before the first move sets the real
 		// value.
 		distance = (int)Vector3.Distance(transform.position, player.transform.position);
@@ -115,6 +115,7 @@ public class Zombie : MonoBehaviour
 			else if (counter == 2)
 			{
 				animation.Play("death", PlayMode.StopAll);
+				CancelInvoke("attack");
 				UnityEngine.Object.Destroy(gameObject, 2.1f);
 				score.Sco += 10;
 			}

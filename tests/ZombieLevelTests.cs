@@ -158,6 +158,13 @@ public class ZombieLevelTests : Scene
 		Assert.Equal(stop, zombie.transform.position);
 		// 5 health every 0.2 s over the last 1.2 s.
 		Assert.InRange(health - life.HEALTH, 25, 30);
+		// Two bullets kill it, and the dying zombie bites no more.
+		Collision hit = new Collision { other = new GameObject("bullet") { tag = "Bullet" } };
+		FrameLoop.Send(zombie.gameObject, "OnCollisionEnter", hit);
+		FrameLoop.Send(zombie.gameObject, "OnCollisionEnter", hit);
+		health = life.HEALTH;
+		Run(1f);
+		Assert.Equal(health, life.HEALTH);
 	}
 
 	[Fact]
