@@ -1,12 +1,11 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
 public class levels : MonoBehaviour
 {
-	public object clickedName;
+	public string clickedName;
 
 	public Texture2D levelImage1;
 
@@ -39,39 +38,38 @@ public class levels : MonoBehaviour
 	{
 		gamelevel = PlayerPrefs.GetInt("savelevel");
 		print("gamelevel" + gamelevel);
-		GameObject gameObject = GameObject.Find("lb1");
-		GameObject gameObject2 = GameObject.Find("lb2");
-		GameObject gameObject3 = GameObject.Find("lb3");
-		GameObject gameObject4 = GameObject.Find("lb4");
-		GameObject gameObject5 = GameObject.Find("lb5");
-		GameObject gameObject6 = GameObject.Find("lb6");
+		GameObject lb2 = GameObject.Find("lb2");
+		GameObject lb3 = GameObject.Find("lb3");
+		GameObject lb4 = GameObject.Find("lb4");
+		GameObject lb5 = GameObject.Find("lb5");
+		GameObject lb6 = GameObject.Find("lb6");
 		levelacvtiv1 = true;
 		// A level unlocks once gamelevel is at least its number minus one; for example gamelevel 2
 		// unlocks lb2 and lb3. lb1 is always active.
-		if (!((float)gamelevel <= 0.9f))
+		if (gamelevel >= 1)
 		{
 			levelacvtiv2 = true;
-			gameObject2.guiTexture.texture = levelImage2;
+			lb2.guiTexture.texture = levelImage2;
 		}
-		if (!((float)gamelevel <= 1.9f))
+		if (gamelevel >= 2)
 		{
 			levelacvtiv3 = true;
-			gameObject3.guiTexture.texture = levelImage3;
+			lb3.guiTexture.texture = levelImage3;
 		}
-		if (!((float)gamelevel <= 2.9f))
+		if (gamelevel >= 3)
 		{
 			levelacvtiv4 = true;
-			gameObject4.guiTexture.texture = levelImage4;
+			lb4.guiTexture.texture = levelImage4;
 		}
-		if (!((float)gamelevel <= 3.9f))
+		if (gamelevel >= 4)
 		{
 			levelacvtiv5 = true;
-			gameObject5.guiTexture.texture = levelImage5;
+			lb5.guiTexture.texture = levelImage5;
 		}
-		if (!((float)gamelevel <= 4.9f))
+		if (gamelevel >= 5)
 		{
 			levelacvtiv6 = true;
-			gameObject6.guiTexture.texture = levelImage6;
+			lb6.guiTexture.texture = levelImage6;
 		}
 	}
 
@@ -85,11 +83,10 @@ public class levels : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		bool flag = true;
 		clickedName = gameObject.name;
-		if (RuntimeServices.EqualityOperator(clickedName, "lb1") && levelacvtiv1)
+		if (clickedName == "lb1" && levelacvtiv1)
 		{
-			if (MainMenu.soundbool == flag)
+			if (MainMenu.soundbool)
 			{
 				audio.Play();
 			}
@@ -98,9 +95,9 @@ public class levels : MonoBehaviour
 			life.HEALTH = 120;
 			Application.LoadLevel(2);
 		}
-		else if (RuntimeServices.EqualityOperator(clickedName, "lb2") && levelacvtiv2)
+		else if (clickedName == "lb2" && levelacvtiv2)
 		{
-			if (MainMenu.soundbool == flag)
+			if (MainMenu.soundbool)
 			{
 				audio.Play();
 			}
@@ -108,9 +105,9 @@ public class levels : MonoBehaviour
 			life.HEALTH = 120;
 			Application.LoadLevel(3);
 		}
-		else if (RuntimeServices.EqualityOperator(clickedName, "lb3") && levelacvtiv3)
+		else if (clickedName == "lb3" && levelacvtiv3)
 		{
-			if (MainMenu.soundbool == flag)
+			if (MainMenu.soundbool)
 			{
 				audio.Play();
 			}
@@ -118,9 +115,9 @@ public class levels : MonoBehaviour
 			life.HEALTH = 120;
 			Application.LoadLevel(4);
 		}
-		else if (RuntimeServices.EqualityOperator(clickedName, "lb4") && levelacvtiv4)
+		else if (clickedName == "lb4" && levelacvtiv4)
 		{
-			if (MainMenu.soundbool == flag)
+			if (MainMenu.soundbool)
 			{
 				audio.Play();
 			}
@@ -128,9 +125,9 @@ public class levels : MonoBehaviour
 			life.HEALTH = 120;
 			Application.LoadLevel(5);
 		}
-		else if (RuntimeServices.EqualityOperator(clickedName, "lb5") && levelacvtiv5)
+		else if (clickedName == "lb5" && levelacvtiv5)
 		{
-			if (MainMenu.soundbool == flag)
+			if (MainMenu.soundbool)
 			{
 				audio.Play();
 			}
@@ -138,9 +135,9 @@ public class levels : MonoBehaviour
 			life.HEALTH = 120;
 			Application.LoadLevel(6);
 		}
-		else if (RuntimeServices.EqualityOperator(clickedName, "lb6") && levelacvtiv6)
+		else if (clickedName == "lb6" && levelacvtiv6)
 		{
-			if (MainMenu.soundbool == flag)
+			if (MainMenu.soundbool)
 			{
 				audio.Play();
 			}
