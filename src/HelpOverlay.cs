@@ -16,6 +16,6 @@ public class HelpOverlay : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), help);
+		GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), help);
 	}
 }

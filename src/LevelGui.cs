@@ -45,49 +45,48 @@ public class LevelGui : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
-		GUI.DrawTexture(new Rect((float)Screen.width * 0.8f, (float)Screen.height * 0.7f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f), fireIcon);
-		GUI.DrawTexture(new Rect((float)Screen.width * 0.785f, (float)Screen.height * 0.47f, (float)Screen.width * 0.13f, (float)Screen.width * 0.13f), zoom);
+		GUI.DrawTexture(new Rect(Screen.width * 0.8f, Screen.height * 0.7f, Screen.width * 0.1f, Screen.width * 0.1f), fireIcon);
+		GUI.DrawTexture(new Rect(Screen.width * 0.785f, Screen.height * 0.47f, Screen.width * 0.13f, Screen.width * 0.13f), zoom);
 		if (levelClear)
 		{
-			GUI.Window(0, new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.2f, (float)Screen.width * 0.6f, (float)Screen.height * 0.6f), new GUI.WindowFunction(this.dorec), string.Empty);
+			GUI.Window(0, new Rect(Screen.width * 0.2f, Screen.height * 0.2f, Screen.width * 0.6f, Screen.height * 0.6f), LevelClearWindow, string.Empty);
 		}
 		// Both windows use id 0, so the lose window is drawn only when the player is killed.
-		if (life.kill == flag)
+		if (life.kill)
 		{
-			GUI.Window(0, new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.2f, (float)Screen.width * 0.6f, (float)Screen.height * 0.6f), new GUI.WindowFunction(this.dorec1), string.Empty);
+			GUI.Window(0, new Rect(Screen.width * 0.2f, Screen.height * 0.2f, Screen.width * 0.6f, Screen.height * 0.6f), LevelFailedWindow, string.Empty);
 		}
 	}
 
-	public virtual void dorec(int windowID)
+	public virtual void LevelClearWindow(int windowID)
 	{
 		// Next is disabled on scene 7, the last level.
-		if (GUI.Button(new Rect((float)Screen.width * 0.35f, (float)Screen.height * 0.4f, (float)Screen.width * 0.1f, (float)Screen.height * 0.1f), playnext, string.Empty) && Application.loadedLevel != 7)
+		if (GUI.Button(new Rect(Screen.width * 0.35f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.height * 0.1f), playnext, string.Empty) && Application.loadedLevel != 7)
 		{
 			Application.LoadLevel(Application.loadedLevel + 1);
 			score.Sco = 0;
 		}
-		if (GUI.Button(new Rect((float)Screen.width * 0.15f, (float)Screen.height * 0.4f, (float)Screen.width * 0.1f, (float)Screen.height * 0.1f), restart, string.Empty))
+		if (GUI.Button(new Rect(Screen.width * 0.15f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.height * 0.1f), restart, string.Empty))
 		{
 			Application.LoadLevel(Application.loadedLevel);
 			score.Sco = 0;
 		}
-		GUI.DrawTexture(new Rect((float)Screen.width * 0.1f, (float)Screen.height * 0.1f, (float)Screen.width * 0.4f, (float)Screen.height * 0.2f), levelcomp);
+		GUI.DrawTexture(new Rect(Screen.width * 0.1f, Screen.height * 0.1f, Screen.width * 0.4f, Screen.height * 0.2f), levelcomp);
 	}
 
-	public virtual void dorec1(int windowID)
+	public virtual void LevelFailedWindow(int windowID)
 	{
-		if (GUI.Button(new Rect((float)Screen.width * 0.15f, (float)Screen.height * 0.4f, (float)Screen.width * 0.15f, (float)Screen.height * 0.15f), menu, string.Empty))
+		if (GUI.Button(new Rect(Screen.width * 0.15f, Screen.height * 0.4f, Screen.width * 0.15f, Screen.height * 0.15f), menu, string.Empty))
 		{
 			Application.LoadLevel(0);
 			score.Sco = 0;
 		}
-		if (GUI.Button(new Rect((float)Screen.width * 0.35f, (float)Screen.height * 0.4f, (float)Screen.width * 0.15f, (float)Screen.height * 0.15f), restart1, string.Empty))
+		if (GUI.Button(new Rect(Screen.width * 0.35f, Screen.height * 0.4f, Screen.width * 0.15f, Screen.height * 0.15f), restart1, string.Empty))
 		{
 			Application.LoadLevel(Application.loadedLevel);
 			score.Sco = 0;
 		}
-		GUI.DrawTexture(new Rect((float)Screen.width * 0.1f, (float)Screen.height * 0.1f, (float)Screen.width * 0.4f, (float)Screen.height * 0.2f), gamefinished);
+		GUI.DrawTexture(new Rect(Screen.width * 0.1f, Screen.height * 0.1f, Screen.width * 0.4f, Screen.height * 0.2f), gamefinished);
 	}
 
 	/// <summary>

@@ -69,7 +69,7 @@ public class Zombie : MonoBehaviour
 	{
 		if (bloodTexture)
 		{
-			GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), blood);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), blood);
 		}
 	}
 
