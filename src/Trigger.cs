@@ -43,7 +43,7 @@ public class Trigger : MonoBehaviour
 			stayTime -= Time.deltaTime;
 			// Counts the checkpoint once and then removes the trigger, so the same checkpoint can
 			// never count twice.
-			if (!(stayTime > 0f))
+			if (stayTime <= 0f)
 			{
 				GameManager.checkPoint++;
 				Debug.Log("checkPoint =" + GameManager.checkPoint);
@@ -55,7 +55,7 @@ public class Trigger : MonoBehaviour
 	public virtual void OnTriggerExit(Collider col)
 	{
 		// Leaving early restarts the 3 second wait.
-		if (col.gameObject.tag == "Bus" && !(stayTime <= 0f))
+		if (col.gameObject.tag == "Bus" && stayTime > 0f)
 		{
 			stayTime = 3f;
 		}

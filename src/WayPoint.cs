@@ -53,7 +53,7 @@ public class WayPoint : MonoBehaviour
 
 	public virtual void OnDrawGizmosSelected()
 	{
-		if ((bool)next)
+		if (next)
 		{
 			Gizmos.color = Color.green;
 			Gizmos.DrawLine(transform.position, next.transform.position);
