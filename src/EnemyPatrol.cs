@@ -41,11 +41,11 @@ public class EnemyPatrol : MonoBehaviour
 
 	public virtual void patrol()
 	{
-		float num = Vector3.Distance(targets[i].position, transform.position);
+		float distance = Vector3.Distance(targets[i].position, transform.position);
 		currentTarget = targets[i];
 		navigation.SetDestination(targets[i].transform.position);
 		// Within 6 units the index moves on; past the last target Update loops or stays there.
-		if (num < 6f)
+		if (distance < 6f)
 		{
 			i++;
 		}

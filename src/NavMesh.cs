@@ -12,10 +12,10 @@ public class NavMesh : MonoBehaviour
 
 	public virtual void Update()
 	{
-		NavMeshAgent component = gameObject.GetComponent<NavMeshAgent>();
-		component.SetDestination(target.transform.position);
+		NavMeshAgent agent = gameObject.GetComponent<NavMeshAgent>();
+		agent.SetDestination(target.transform.position);
 		// Switches to firing once the path has 8 units or less left, and walks otherwise.
-		if (component.remainingDistance <= 8f)
+		if (agent.remainingDistance <= 8f)
 		{
 			animation.Play("Fire_standing");
 		}

@@ -28,8 +28,7 @@ public class SelectLevel : MonoBehaviour
 		Time.timeScale = 1f;
 		// "MissionClear" is the highest unlocked level index, counted from zero, so 0 unlocks only
 		// the first level.
-		int num = PlayerPrefs.GetInt("MissionClear");
-		unlocked = num;
+		unlocked = PlayerPrefs.GetInt("MissionClear");
 		Debug.Log(unlocked);
 		laoding.active = false;
 	}
