@@ -10,7 +10,7 @@ public class EnemyPatrol : MonoBehaviour
 
 	private NavMeshAgent navigation;
 
-	private int i;
+	private int targetIndex;
 
 	public bool loop;
 
@@ -22,32 +22,32 @@ public class EnemyPatrol : MonoBehaviour
 	public virtual void Start()
 	{
 		navigation = gameObject.GetComponent<NavMeshAgent>();
-		navigation.SetDestination(targets[i].transform.position);
+		navigation.SetDestination(targets[targetIndex].transform.position);
 	}
 
 	public virtual void Update()
 	{
-		// Once i passes the last target, patrol stops unless loop is set, which resets the index
+		// Once the index passes the last target, patrol stops unless loop is set, which resets it
 		// to the first target.
-		if (i < targets.Length)
+		if (targetIndex < targets.Length)
 		{
 			patrol();
 		}
 		else if (loop)
 		{
-			i = 0;
+			targetIndex = 0;
 		}
 	}
 
 	public virtual void patrol()
 	{
-		float distance = Vector3.Distance(targets[i].position, transform.position);
-		currentTarget = targets[i];
-		navigation.SetDestination(targets[i].transform.position);
+		float distance = Vector3.Distance(targets[targetIndex].position, transform.position);
+		currentTarget = targets[targetIndex];
+		navigation.SetDestination(targets[targetIndex].transform.position);
 		// Within 6 units the index moves on; past the last target Update loops or stays there.
 		if (distance < 6f)
 		{
-			i++;
+			targetIndex++;
 		}
 	}
 }
