@@ -21,7 +21,7 @@ public class CollisionDestroyer : MonoBehaviour
 	{
 		if (collision.other.tag == "EL1")
 		{
-			UnityEngine.Object.Destroy(gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

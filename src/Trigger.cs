@@ -47,7 +47,7 @@ public class Trigger : MonoBehaviour
 			{
 				GameManager.checkPoint++;
 				Debug.Log("checkPoint =" + GameManager.checkPoint);
-				UnityEngine.Object.Destroy(gameObject);
+				Destroy(gameObject);
 			}
 		}
 	}

@@ -53,7 +53,7 @@ public class Zombie : MonoBehaviour
 		if (distance < 7)
 		{
 			CancelInvoke("movingforward");
-			Dam();
+			Damage();
 			playersound();
 			if (!isBiting)
 			{
@@ -73,7 +73,7 @@ public class Zombie : MonoBehaviour
 		}
 	}
 
-	public virtual void Dam()
+	public virtual void Damage()
 	{
 		// delay of 0 means never set, so the first bite only starts the clock; damage is then 5
 		// every 0.2 seconds.
@@ -116,7 +116,7 @@ public class Zombie : MonoBehaviour
 			{
 				animation.Play("death", PlayMode.StopAll);
 				CancelInvoke("attack");
-				UnityEngine.Object.Destroy(gameObject, 2.1f);
+				Destroy(gameObject, 2.1f);
 				score.Sco += 10;
 			}
 		}
@@ -124,7 +124,7 @@ public class Zombie : MonoBehaviour
 
 	public virtual void playersound()
 	{
-		// Same clock as Dam: the player sound plays at most once every 1.3 seconds.
+		// Same clock as Damage: the player sound plays at most once every 1.3 seconds.
 		if (sounddelay == 0f)
 		{
 			sounddelay = Time.time;
